@@ -402,11 +402,13 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 
-		// Any click inside the help popup dismisses it and restores normal time.
+		// Any click inside the help popup dismisses it, lifts the pause that Start set for it and
+		// restores normal time.
 		if (helppop.GetScreenRect().Contains (Input.mousePosition) && !CheckLevelFail && Input.GetMouseButtonDown (0) && helppop.gameObject.activeInHierarchy) {
 			Debug.Log ("Hitting");
 			helppop.gameObject.SetActive (false);
 			arrowAnim();
+			GameController.gamePaused = false;
 			Time.timeScale = 1;
 		}
 

@@ -120,9 +120,9 @@ public class LevelComplete : MonoBehaviour {
 		
 		titlComGui.transform.position = titlePos;
 		titlWinGui.transform.position = titlePos;
-		TweenPage ();
 		// Start adds this level's score to TotalScore once, so reloading this scene adds it again.
 		PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Score"));
+		TweenPage ();
 		
 	}
 	
@@ -147,9 +147,8 @@ public class LevelComplete : MonoBehaviour {
 		iTween.MoveTo(moreGui.gameObject,iTween.Hash("x",0.83d,"time",0.1,"delay",.36,"easetype","spring"));
 		iTween.MoveTo(sharGui.gameObject,iTween.Hash("x",0.92,"time",0.1,"delay",0.36,"easetype","spring"));
 		
-		// The submitted value is the running TotalScore, not the level score. By this point it
-		// already includes this level, because TweenPage runs in Start before the add only if it
-		// comes first, so the add happens after this call within the same Start.
+		// The submitted value is the running TotalScore, not the level score. It already includes
+		// this level, because Start adds the level's score before it calls TweenPage.
 		PlayGameServices.submitScore(GSConfig.LB_1,PlayerPrefs.GetInt("TotalScore"));
 		
 		Invoke("LevelComAd",0.8f);
