@@ -76,10 +76,6 @@ public class GameManager : MonoBehaviour {
 
 		CheckLevelFail = false;
 
-		if(gameConfigs.mee){
-			gameConfigs.mee.runActions(gameConfigs.INGAME_page);
-		}
-
 		levelFailed = false;
 		// Per-run counters are cleared before the level loads so that CheckLevelComplete only
 		// counts hits from this attempt.

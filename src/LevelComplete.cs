@@ -141,7 +141,7 @@ public class LevelComplete : MonoBehaviour {
 		}
 		iTween.MoveTo(runrun3d2Gui.gameObject,iTween.Hash("y",.28,"time",0.1,"delay",.4,"easetype","spring"));
 		
-		iTween.FadeTo(boardGui.gameObject,iTween.Hash("alpha",1,"time",.1,"delay",.2,"easeInQuad","spring"));
+		iTween.FadeTo(boardGui.gameObject,iTween.Hash("alpha",1,"time",.1,"delay",.2,"easetype","spring"));
 		iTween.MoveTo(achGui.gameObject,iTween.Hash("x",0.83d,"time",0.1d,"delay",0.33d,"easetype","spring"));
 		iTween.MoveTo(lidGui.gameObject,iTween.Hash("x",0.92d,"time",0.1,"delay",.33,"easetype","spring"));
 		iTween.MoveTo(moreGui.gameObject,iTween.Hash("x",0.83d,"time",0.1,"delay",.36,"easetype","spring"));

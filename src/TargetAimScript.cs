@@ -142,6 +142,7 @@ public class TargetAimScript : MonoBehaviour {
 	{
 		if(coll.gameObject.name == "arr(Clone)")
 		{
+			shootArrow = coll.gameObject;
 			camSlow.enabled = true;
 			camSlow.depth = 1;
 			StartCoroutine("ResetTimeScale");

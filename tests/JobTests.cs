@@ -150,6 +150,14 @@ public class JobTests {
 		Host.Hit(goal, new Vector3(0, 6, 0));
 		Assert.Equal("0", score.text);
 		Assert.Equal(1700, GameController.score);
+		// An arrow that collides rather than triggers ends the slow motion and the target too.
+		StoryLevel(2);
+		goal = GameObject.Find("Goal");
+		goal.GetComponent<Collider>().isTrigger = false;
+		Host.Hit(goal);
+		Host.Run(5);
+		Assert.False(GameObject.Find("SlowCamera").camera.enabled);
+		Assert.Null(GameObject.Find("Goal"));
 	}
 
 	[Fact]
