@@ -44,7 +44,7 @@ public class TargetAimScript : MonoBehaviour {
 		scoreobj = GameObject.Find ("ScoreClip");
 		Transform childText = scoreobj.transform.FindChild ("Score");
 		textDisplay = childText.gameObject.GetComponent<TextMesh> ();
-		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>() as soundcontroller;
+		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 	}
 	
 	private IEnumerator ResetTimeScale() {
@@ -79,7 +79,7 @@ public class TargetAimScript : MonoBehaviour {
 		
 			Destroy(coll.gameObject);
 		
-			shootArrow = Instantiate(Resources.Load ("arrMe") as GameObject) as GameObject;
+			shootArrow = Instantiate(Resources.Load ("arrMe")) as GameObject;
 			shootArrow.rigidbody.isKinematic = false;
 			shootArrow.transform.position = coll.transform.position;
 			shootArrow.transform.rotation = coll.transform.rotation;

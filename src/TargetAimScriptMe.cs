@@ -43,7 +43,7 @@ public class TargetAimScriptMe : MonoBehaviour {
 		camSlow.enabled=false;
 		
 		scoreobj = GameObject.Find ("ScoreClip");
-		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>() as soundcontroller;
+		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 		gameM = GameObject.Find ("GameManager");
 	}
 	
@@ -62,7 +62,7 @@ public class TargetAimScriptMe : MonoBehaviour {
 		
 			
 			
-			shootArrow = Instantiate(Resources.Load ("arrMe") as GameObject) as GameObject;
+			shootArrow = Instantiate(Resources.Load ("arrMe")) as GameObject;
 			shootArrow.rigidbody.isKinematic = false;
 			shootArrow.transform.position = coll.transform.position;
 			shootArrow.transform.rotation = coll.transform.rotation;

@@ -17,7 +17,7 @@ public class bottleBlastScript : MonoBehaviour {
 		scoreobj = GameObject.Find ("ScoreClip");
 		Transform childText = scoreobj.transform.FindChild ("Score");
 		textDisplay = childText.gameObject.GetComponent<TextMesh> ();
-		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>() as soundcontroller;
+		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 				
 	}
 
