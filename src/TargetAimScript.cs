@@ -103,7 +103,7 @@ public class TargetAimScript : MonoBehaviour {
 			
 			
 			
-			GameObject blast = Instantiate(Resources.Load("AppleEffect"), coll.transform.position, coll.transform.rotation) as GameObject;
+			Instantiate(Resources.Load("AppleEffect"), coll.transform.position, coll.transform.rotation);
 			Debug.Log ("Apple Effect Executed");
 			blastready = true;
 			

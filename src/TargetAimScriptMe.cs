@@ -84,8 +84,8 @@ public class TargetAimScriptMe : MonoBehaviour {
 			
 			
 			
-			GameObject blast = Instantiate(Resources.Load("AppleEffect"), coll.transform.position, coll.transform.rotation) as GameObject;
-			GameObject blast2 = Instantiate(Resources.Load("AppleEffectPr"), coll.transform.position, coll.transform.rotation) as GameObject;
+			Instantiate(Resources.Load("AppleEffect"), coll.transform.position, coll.transform.rotation);
+			Instantiate(Resources.Load("AppleEffectPr"), coll.transform.position, coll.transform.rotation);
 			Debug.Log ("Apple Effect Executed");
 			blastready = true;
 			
